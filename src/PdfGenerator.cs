@@ -15,9 +15,9 @@ namespace LorvoRo
         static BaseColor bordergrey = new BaseColor(179, 179, 179);
         static BaseColor textGrey = new BaseColor(121, 121, 121);
         static BaseColor white = new BaseColor(255, 255, 255);
-        static Font arialBlack = FontFactory.GetFont("Arial", 7, BaseColor.BLACK);
-        static Font arialWhite = FontFactory.GetFont("Arial", 7, BaseColor.WHITE);
-        static Font arialHeader = FontFactory.GetFont("Arial", 12, BaseColor.WHITE);
+        static Font arialBlack = FontFactory.GetFont("Arial", 7, BaseColor.Black);
+        static Font arialWhite = FontFactory.GetFont("Arial", 7, BaseColor.White);
+        static Font arialHeader = FontFactory.GetFont("Arial", 12, BaseColor.White);
         static Font arielFooter = FontFactory.GetFont("Arial", 8, new BaseColor(110,110,110));
         public static void GeneratePDF(SiteDataItem data, List<VHT11AX> list, string path )
         {
@@ -50,14 +50,14 @@ namespace LorvoRo
             ColumnText.ShowTextAligned(canvas, Element.ALIGN_RIGHT, headerPhrase, document.Right - 20, 770, 0);
             canvas.SaveState();
             float lineY = 755;
-            canvas.SetRGBColorStroke(30, 158, 255);
+            canvas.SetRgbColorStroke(30, 158, 255);
             canvas.SetLineWidth(2f);
             canvas.MoveTo(document.Left, lineY);
             canvas.LineTo(document.Right, lineY);
             canvas.Stroke();
             canvas.RestoreState();
 
-            Font headerTitleFont = FontFactory.GetFont("Arial", 14, Font.BOLD, BaseColor.BLACK);
+            Font headerTitleFont = FontFactory.GetFont("Arial", 14, Font.BOLD, BaseColor.Black);
             Phrase headerTitlePhrase = new Phrase("Site-to-Site Link Performance Metrics",headerTitleFont);
             ColumnText.ShowTextAligned(canvas, Element.ALIGN_CENTER, headerTitlePhrase, document.PageSize.Width / 2, 735, 0);
 
@@ -69,7 +69,7 @@ namespace LorvoRo
 
             canvas.SaveState();
 
-            canvas.SetRGBColorFill(240, 240, 240);
+            canvas.SetRgbColorFill(240, 240, 240);
             canvas.Rectangle(document.Left, 10, document.Right - document.Left, 20);
             canvas.Fill();
 
@@ -276,7 +276,7 @@ namespace LorvoRo
                 var assembly = Assembly.GetExecutingAssembly();
                 Stream stream = assembly.GetManifestResourceStream(resourceName);
                 Image image = Image.GetInstance(stream);
-                image.BackgroundColor = BaseColor.WHITE;
+                image.BackgroundColor = BaseColor.White;
                 image.ScaleToFit(100, 30);
                 
                 image.SetAbsolutePosition(x, y);
