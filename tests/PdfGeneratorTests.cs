@@ -11,12 +11,8 @@ namespace LorvoRo
         [Fact]
         public void ReportHoldsBothSitesAndEveryRow()
         {
-            SiteDataItem data = new SiteDataItem { SiteName1 = "North Tower", SiteName2 = "South Mast", distance = "5", frequency = "5500", bandwidth = "40 MHz", fadeMargin = "10", calcRSSI = "-59.2" };
-            VHT11AX row0 = VHTTableAdapter.createVhtac(0, "BPSK");
-            row0.BackColor = "#8ACDFF";
-            VHT11AX row1 = VHTTableAdapter.createVhtac(1, "QPSK");
-            row1.BackColor = "#FFFFFF";
-            List<VHT11AX> rows = new List<VHT11AX> { row0, row1 };
+            SiteDataItem data = VHTTableAdapterTests.Link();
+            List<VHT11AX> rows = VHTTableAdapter.createTable(data, 40);
             string path = Path.GetTempFileName();
 
             PdfGenerator.GeneratePDF(data, rows, path);
