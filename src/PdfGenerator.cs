@@ -18,7 +18,7 @@ namespace LorvoRo
         static Font arialBlack = FontFactory.GetFont("Arial", 7, BaseColor.Black);
         static Font arialWhite = FontFactory.GetFont("Arial", 7, BaseColor.White);
         static Font arialHeader = FontFactory.GetFont("Arial", 12, BaseColor.White);
-        static Font arielFooter = FontFactory.GetFont("Arial", 8, new BaseColor(110,110,110));
+        static Font arialFooter = FontFactory.GetFont("Arial", 8, new BaseColor(110,110,110));
         public static void GeneratePDF(SiteDataItem data, List<VHT11AX> list, string path )
         {
             FileStream fs = new FileStream(path, FileMode.Create);
@@ -27,7 +27,7 @@ namespace LorvoRo
             PdfWriter writer = PdfWriter.GetInstance(document, fs);
             document.Open();
             drawHeader(document, writer,false, path);
-            PdfPTable table = createTable1(data);
+            PdfPTable table = CreateSitesTable(data);
             table.TotalWidth = 570;
             DrawTable(document, 10, 5, table);
             PdfPTable table2 = CreateResultsTable(list);
@@ -61,11 +61,11 @@ namespace LorvoRo
             Phrase headerTitlePhrase = new Phrase("Site-to-Site Link Performance Metrics",headerTitleFont);
             ColumnText.ShowTextAligned(canvas, Element.ALIGN_CENTER, headerTitlePhrase, document.PageSize.Width / 2, 735, 0);
 
-            Phrase footerPhrase = new Phrase("Note: The highlighted entries above indicate supported data rates with configured fade margin.",arielFooter);
+            Phrase footerPhrase = new Phrase("Note: The highlighted entries above indicate supported data rates with configured fade margin.",arialFooter);
             ColumnText.ShowTextAligned(canvas, Element.ALIGN_LEFT, footerPhrase, 25, 40, 0);
 
-            Phrase footerPhrase1 = new Phrase("", arielFooter);
-            Phrase footerPhrase2 = new Phrase("", arielFooter);
+            Phrase footerPhrase1 = new Phrase("", arialFooter);
+            Phrase footerPhrase2 = new Phrase("", arialFooter);
 
             canvas.SaveState();
 
@@ -84,7 +84,7 @@ namespace LorvoRo
         }
 
 
-        private static PdfPTable createTable1(SiteDataItem data)
+        private static PdfPTable CreateSitesTable(SiteDataItem data)
         {
             PdfPTable table = new PdfPTable(5){WidthPercentage = 100};
             table.AddCell(NoBorderCell(""));
