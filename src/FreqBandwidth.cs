@@ -10,7 +10,7 @@ namespace LorvoRo
             return value;
         }
 
-        public int getFrequncyValue()
+        public int getFrequencyValue()
         {
             return value;
         }

@@ -55,7 +55,7 @@ namespace LorvoRo
                 SiteName2 = SiteName2.Text, ModelName2 = ModelName2.Text, AntennaGain2 = AntennaGain2.Text,
                 CableLoss2 = CableLoss2.Text, TxPowerSite2 = TxPowerSite2.Text, SiteGPS2 = SiteGPS2.Text,
                 distance = Distance.Text, fadeMargin = FadeMargin.Text, interferance = Interferance.Text,
-                frequency = ((FreqBandwidth)Frequency.SelectedItem).getFrequncyValue().ToString(),
+                frequency = ((FreqBandwidth)Frequency.SelectedItem).getFrequencyValue().ToString(),
                 bandwidth = Bandwidth.SelectedItem.ToString()
             };
             try

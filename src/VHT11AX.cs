@@ -9,7 +9,7 @@ namespace LorvoRo
         private double dataRate;
         private double minRSSI;
         private double expRSSI;
-        private double exxpThpt;
+        private double expThpt;
         private double intfThpt;
         private double powerDiff;
         private double fadeMargin;
