@@ -14,7 +14,7 @@ namespace LorvoRo
         static BaseColor grey =  new BaseColor(234, 234, 234);
         static BaseColor bordergrey = new BaseColor(179, 179, 179);
         static BaseColor textGrey = new BaseColor(121, 121, 121);
-        static BaseColor white = new BaseColor(255, 255, 255);
+        static BaseColor white = BaseColor.White;
         static Font arialBlack = FontFactory.GetFont("Arial", 7, BaseColor.Black);
         static Font arialWhite = FontFactory.GetFont("Arial", 7, BaseColor.White);
         static Font arialHeader = FontFactory.GetFont("Arial", 12, BaseColor.White);
@@ -22,7 +22,7 @@ namespace LorvoRo
         public static void GeneratePDF(SiteDataItem data, List<VHT11AX> list, string path )
         {
             FileStream fs = new FileStream(path, FileMode.Create);
-            iTextSharp.text.Document document = new iTextSharp.text.Document( new iTextSharp.text.Rectangle(612, 792));
+            iTextSharp.text.Document document = new iTextSharp.text.Document(PageSize.Letter);
             document.SetMargins(20, 20, 20, 20);
             PdfWriter writer = PdfWriter.GetInstance(document, fs);
             document.Open();
