@@ -30,8 +30,7 @@ namespace LorvoRo
             PdfPTable table = CreateSitesTable(data);
             table.TotalWidth = 570;
             DrawTable(document, 10, 5, table);
-            PdfPTable table2 = CreateResultsTable(list);
-            DrawTable(document, 0, 0, table2);
+            DrawTable(document, 0, 0, CreateResultsTable(list));
             writer.Flush();
             document.Close();
         }
@@ -44,8 +43,7 @@ namespace LorvoRo
             }
             PdfContentByte canvas = writer.DirectContent;
             Font headerFont = FontFactory.GetFont("Arial", 8, textGrey);
-            DateTime aDate = DateTime.Now;
-            string reportDate = aDate.ToString("yyyy-MM-dd");
+            string reportDate = DateTime.Now.ToString("yyyy-MM-dd");
             Phrase headerPhrase = new Phrase("Report Generated on: "+reportDate, headerFont);
             ColumnText.ShowTextAligned(canvas, Element.ALIGN_RIGHT, headerPhrase, document.Right - 20, 770, 0);
             canvas.SaveState();
@@ -160,11 +158,11 @@ namespace LorvoRo
                 
                 string color = data.BackColor != null && data.BackColor.Contains("8ACDFF") ? "highlight" : "grey";
                 table.AddCell(addValueB(data.ModName, "grey"));
-                table.AddCell(addValueB(data.DataRate.ToString()??"", color));
-                table.AddCell(addValueB(data.MinRSSI.ToString() ?? "", color));
-                table.AddCell(addValueB(data.SMargin.ToString() ?? "", color));
-                table.AddCell(addValueB(data.ExpRSSI.ToString()??"", color));
-                table.AddCell(addValueB(data.FadeMargin.ToString() ?? "", color));
+                table.AddCell(addValueB(data.DataRate.ToString(), color));
+                table.AddCell(addValueB(data.MinRSSI.ToString(), color));
+                table.AddCell(addValueB(data.SMargin.ToString(), color));
+                table.AddCell(addValueB(data.ExpRSSI.ToString(), color));
+                table.AddCell(addValueB(data.FadeMargin.ToString(), color));
                 table.AddCell(addValueB(data.ExpThpt ?? "", color));
                 table.AddCell(addValueB(data.InterferanceThpt??"", color));
                

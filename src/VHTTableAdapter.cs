@@ -15,10 +15,7 @@ namespace LorvoRo
 
         public static VHT11AX createVhtac(int index, string modName)
         {
-            VHT11AX vht = new VHT11AX{ ModIndex =index, ModName = modName};
-            
-
-            return vht;
+            return new VHT11AX{ ModIndex =index, ModName = modName};
         }
 
         public static List<VHT11AX> createTable(SiteDataItem data, int bandwidth)
